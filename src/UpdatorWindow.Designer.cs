@@ -577,7 +577,7 @@ namespace UpdatorGUI3
                         string firmwareVersion = m_eventMgr.GetCameraLinkFirmwareVersion(nodeNumber);
                         string firmwareBuildTime = m_eventMgr.GetCameraLinkFirmwareBuildTime(nodeNumber);
 
-                        UpdatorEventsManager.CameraLinkModel camModel = m_eventMgr.GetCameraLinkCameraModel(0);
+                        UpdatorEventsManager.CameraLinkModel camModel = m_eventMgr.GetCameraLinkCameraModel(nodeNumber);
 
                         try
                         {
