@@ -11,6 +11,7 @@ namespace UpdatorGUI3.Tests
     using System.Reflection;
     using System.Threading;
     using System.Windows.Forms;
+    using Xunit;
 
     internal sealed class WindowDriver : IDisposable
     {
@@ -23,6 +24,9 @@ namespace UpdatorGUI3.Tests
 
         public static readonly string Directory = System.IO.Directory.CreateDirectory(
             Path.Combine(Path.GetTempPath(), "updator-tests-" + Process.GetCurrentProcess().Id)).FullName;
+
+        /// <summary>A firmware file for the updator stand-in: version, then build time.</summary>
+        public static readonly string Firmware = WriteFile("new.zim", "2.8.1.0\n2026-11-30 09:00:00\n");
 
         private readonly Thread m_uiThread;
 
@@ -54,6 +58,26 @@ namespace UpdatorGUI3.Tests
         /// <summary>The rows as "cell|cell|...", read on the UI thread.</summary>
         public string[] Rows => Ui(() => Grid.Rows.Cast<DataGridViewRow>()
             .Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value))).ToArray());
+
+        public static string WriteFile(string name, string text)
+        {
+            string path = Path.Combine(Directory, name);
+            File.WriteAllText(path, text);
+            return path;
+        }
+
+        public string Text(string control) => Ui(() => Get<Control>(control).Text);
+
+        public bool Enabled(string control) => Ui(() => Get<Control>(control).Enabled);
+
+        /// <summary>Puts the path into the firmware text box, selects the rows, clicks Update and says Yes.</summary>
+        public void StartUpdate(string firmware, params int[] rows)
+        {
+            Ui(() => Get<TextBox>("m_firmwareUpdateFileValue").Text = firmware);
+            Select(rows);
+            Click("m_updateFirmwareButton");
+            Assert.StartsWith("WARNING.", Answer(DialogResult.Yes));
+        }
 
         public T Get<T>(string field)
         {
@@ -130,9 +154,14 @@ namespace UpdatorGUI3.Tests
             throw new TimeoutException("Waited in vain.");
         }
 
+        public static void WaitUntil(Func<bool> condition, int seconds = 30)
+        {
+            WaitFor(() => condition() ? string.Empty : null, seconds);
+        }
+
         public void Dispose()
         {
-            if (!Closed)
+            if (!Closed && Window.IsHandleCreated)
             {
                 Window.BeginInvoke((Action)Window.Close);
                 m_uiThread.Join(10000);

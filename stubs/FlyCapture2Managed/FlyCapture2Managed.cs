@@ -195,12 +195,13 @@ namespace FlyCapture2Managed
             return handle;
         }
 
+        /// <summary>
+        /// Removes the callback; a handle already removed is let be, as Mono's Application.Exit
+        /// raises FormClosing twice.
+        /// </summary>
         public void UnregisterCallback(IntPtr handle)
         {
-            if (!m_callbacks.Remove(handle))
-            {
-                throw new FC2Exception("No callback is registered under that handle.");
-            }
+            m_callbacks.Remove(handle);
         }
 
         /// <summary>
