@@ -886,7 +886,7 @@ namespace UpdatorGUI3
             // repopulate areas
             PopulateCameraList();
             ShowUpdateResult();
-            ReselectCameras();
+            Invoke(new PopulateCameraCallback(ReselectCameras));
         }
         private void ReselectCameras()
         {

@@ -125,12 +125,13 @@ namespace UpdatorGUI3.Tests
         {
             Form box = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(
                 f => f.GetType().Name == "MessageBoxForm" && f.Visible));
-            return (string)box.Invoke((Func<string>)(() =>
+            string text = (string)box.Invoke((Func<string>)(() =>
             {
-                string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
                 box.DialogResult = answer;
-                return text;
+                return (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
             }));
+            WaitUntil(() => !Application.OpenForms.Cast<Form>().Contains(box));
+            return text;
         }
 
         public static T WaitFor<T>(Func<T> probe, int seconds = 30) where T : class
