@@ -995,10 +995,12 @@ namespace UpdatorGUI3
 
             PutControlsInUpdatingState(true);
 
-            string[] argv;
-            int argsCounter;
+            string[] argv = null;
+            int argsCounter = 0;
+            bool retVal = false;
 
-            bool retVal = GenerateArguments(out argsCounter, out argv, dataset);
+            // The arguments read the window's controls, so they are made on the UI thread.
+            Invoke((MethodInvoker)delegate { retVal = GenerateArguments(out argsCounter, out argv, dataset); });
             if (!retVal)
             {
                 PutControlsInUpdatingState(false);
