@@ -193,7 +193,7 @@ namespace UpdatorGUI3.Tests
                 var busManager = driver.Get<FlyCapture2Managed.ManagedBusManager>("m_busMgr");
                 driver.Click("m_quitButton");
 
-                WindowDriver.WaitUntil(() => driver.Window.IsDisposed);
+                WindowDriver.WaitUntil(() => driver.Closed);
                 busManager.RescanBus();
                 Assert.DoesNotContain("BUS RESET", driver.Get<TextBox>("m_logTextBox").Text);
             }

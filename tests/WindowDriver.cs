@@ -42,7 +42,9 @@ namespace UpdatorGUI3.Tests
             m_uiThread.IsBackground = true;
             m_uiThread.Start();
             Window = WaitFor(() => Application.OpenForms.OfType<UpdatorWindow>().FirstOrDefault(w => w.Visible));
-            WaitFor(() => Ui(() => Get<Form>("m_loadingWindow").Visible ? null : "hidden"));
+            // Drives it only once the message loop runs: the DoEvents at the end of the load would
+            // take the quit message of a click made earlier, and the window would never end.
+            WaitUntil(() => Ui(() => Application.MessageLoop));
         }
 
         public string CameraSet { get; }
