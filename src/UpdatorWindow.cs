@@ -487,6 +487,7 @@ namespace UpdatorGUI3
             // 
             // m_footLayoutPanel
             // 
+            this.m_footLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.m_footLayoutPanel.ColumnCount = 3;
             this.m_footLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
             this.m_footLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
@@ -515,7 +516,7 @@ namespace UpdatorGUI3
             // 
             // m_quitButton
             // 
-            this.m_quitButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.m_quitButton.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Right)));
             this.m_quitButton.Location = new System.Drawing.Point(763, 3);
             this.m_quitButton.Name = "m_quitButton";
             this.m_quitButton.Size = new System.Drawing.Size(96, 21);

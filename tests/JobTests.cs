@@ -172,6 +172,7 @@ namespace UpdatorGUI3.Tests
                 using (var driver = new WindowDriver())
                 {
                     var link = driver.Get<LinkLabel>("m_downloadLink");
+                    Assert.True(driver.Shown("m_downloadLink"));
                     driver.Ui(() => typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
                         .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) }));
 
@@ -191,6 +192,7 @@ namespace UpdatorGUI3.Tests
             using (var driver = new WindowDriver())
             {
                 var busManager = driver.Get<FlyCapture2Managed.ManagedBusManager>("m_busMgr");
+                Assert.True(driver.Shown("m_quitButton"));
                 driver.Click("m_quitButton");
 
                 WindowDriver.WaitUntil(() => driver.Closed);

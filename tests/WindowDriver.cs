@@ -72,6 +72,19 @@ namespace UpdatorGUI3.Tests
 
         public bool Enabled(string control) => Ui(() => Get<Control>(control).Enabled);
 
+        /// <summary>Whether the control is a line of text high and lies inside each of its parents, so that a user sees and clicks it.</summary>
+        public bool Shown(string control) => Ui(() =>
+        {
+            for (Control shown = Get<Control>(control); shown != Window; shown = shown.Parent)
+            {
+                if (shown.Height < shown.Font.Height || !shown.Parent.ClientRectangle.Contains(shown.Bounds))
+                {
+                    return false;
+                }
+            }
+            return true;
+        });
+
         /// <summary>Puts the path into the firmware text box, selects the rows, clicks Update and says Yes.</summary>
         public void StartUpdate(string firmware, params int[] rows)
         {
