@@ -361,6 +361,7 @@ namespace UpdatorGUI3
             catch (FC2Exception fc2Ex)
             {
                 ShowErrorMessageDialog("Error rescanning bus.", fc2Ex);
+                EnableCamListControls();
             }
         }
 
@@ -381,11 +382,13 @@ namespace UpdatorGUI3
             }
             catch (FC2Exception fc2Ex)
             {
+                ShowErrorMessageDialog("Error forcing IP address.", fc2Ex);
                 EnableCamListControls();
                 return;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ShowErrorMessageDialog("Error forcing IP address.", ex);
                 EnableCamListControls();
                 return;
             }
@@ -435,6 +438,7 @@ namespace UpdatorGUI3
             {
                 ShowErrorMessageDialog("Error getting number of cameras.",
                                         fc2Ex);
+                m_populatingCameras = false;
                 return;
             }
 
@@ -637,9 +641,9 @@ namespace UpdatorGUI3
                     {
                     }
                 }
-
-                m_populatingCameras = false;
             }
+
+            m_populatingCameras = false;
         }
         /// <summary>
         /// Respond to a bus reset.
@@ -1005,6 +1009,10 @@ namespace UpdatorGUI3
             {
                 PutControlsInUpdatingState(false);
                 m_mySemaphore.Release();
+                if ((--m_camerasToUpdate) == 0)
+                {
+                    m_finishedUpdatingMultipleCameras(this, new EventArgs());
+                }
                 return;
             }
 

@@ -121,6 +121,8 @@ namespace UpdatorGUI3.Tests
         [Fact]
         public void UpdateWritesTheFirmwareToTheSelectedCamera()
         {
+            // As on Windows under a debugger: a control touched off the UI thread throws.
+            Control.CheckForIllegalCrossThreadCalls = true;
             using (var driver = new WindowDriver())
             {
                 bool globalMoved = false, localMoved = false;
