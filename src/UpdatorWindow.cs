@@ -450,9 +450,7 @@ namespace UpdatorGUI3
             else
             {
                 List<CameraInfo> unconnectedCamerasList = new List<CameraInfo>(discoveryCameras);
-                List<DataGridViewRow> dataGridName = new List<DataGridViewRow>();
-                string CameraSerialNumString = String.Empty;
-                string CameraString = String.Empty;
+                List<DataGridViewRow> cameraRows = new List<DataGridViewRow>();
                 uint nodeNumber = 0;
 
                 for (; nodeNumber < numFlycap2Cams; nodeNumber++)
@@ -483,7 +481,7 @@ namespace UpdatorGUI3
 
                             try
                             {
-                                DataGridViewRow dataGridView = new DataGridViewRow();
+                                DataGridViewRow cameraRow = new DataGridViewRow();
 
                                 // Create an array to represent a single row of data passed into the instance
                                 DataGridViewTextBoxCell[] arr = new DataGridViewTextBoxCell[7];
@@ -492,7 +490,7 @@ namespace UpdatorGUI3
                                 {
                                     arr[i] = new DataGridViewTextBoxCell();
                                 }
-                                dataGridView.DefaultCellStyle.BackColor = System.Drawing.Color.White;
+                                cameraRow.DefaultCellStyle.BackColor = System.Drawing.Color.White;
                                 arr[0].Value = cameraInfo.nodeNumber.ToString();
                                 arr[1].Value = cameraInfo.modelName;
                                 arr[2].Value = InterfaceTranslator.GetInterfaceString(type);
@@ -504,12 +502,11 @@ namespace UpdatorGUI3
                                 {
                                     arr[3].Value = "Black and White";
                                 }
-                                CameraSerialNumString = cameraInfo.serialNumber.ToString();
-                                arr[4].Value = CameraSerialNumString;
+                                arr[4].Value = cameraInfo.serialNumber.ToString();
                                 arr[5].Value = cameraInfo.firmwareVersion;
                                 arr[6].Value = cameraInfo.firmwareBuildTime;
-                                dataGridView.Cells.AddRange(arr);
-                                dataGridName.Add(dataGridView);
+                                cameraRow.Cells.AddRange(arr);
+                                cameraRows.Add(cameraRow);
                             }
                             catch (InvalidOperationException ioe)
                             {
@@ -537,7 +534,7 @@ namespace UpdatorGUI3
                 {
                     try
                     {
-                        DataGridViewRow dataGridView = new DataGridViewRow();
+                        DataGridViewRow cameraRow = new DataGridViewRow();
 
                         // Create an array to represent a single row of data passed into the instance
                         DataGridViewTextBoxCell[] arr = new DataGridViewTextBoxCell[7];
@@ -546,7 +543,7 @@ namespace UpdatorGUI3
                         {
                             arr[i] = new DataGridViewTextBoxCell();
                         }
-                        dataGridView.DefaultCellStyle.BackColor = System.Drawing.Color.LightGray;
+                        cameraRow.DefaultCellStyle.BackColor = System.Drawing.Color.LightGray;
                         arr[0].Value = cameraInfo.nodeNumber.ToString();
                         if (!cameraInfo.modelName.Contains("PGR GigE Monitor"))
                             arr[1].Value = cameraInfo.modelName;
@@ -554,13 +551,12 @@ namespace UpdatorGUI3
                             arr[1].Value = "Comm. error. Please try updating";
                         arr[2].Value = "GigE";
                         arr[3].Value = "N/A";
-                        CameraSerialNumString = cameraInfo.serialNumber.ToString();
-                        arr[4].Value = CameraSerialNumString;
+                        arr[4].Value = cameraInfo.serialNumber.ToString();
                         arr[5].Value = "N/A";
                         arr[6].Value = "ForceIP required before updating is possible";
                         
-                        dataGridView.Cells.AddRange(arr);
-                        dataGridName.Add(dataGridView);
+                        cameraRow.Cells.AddRange(arr);
+                        cameraRows.Add(cameraRow);
                     }
                     catch (InvalidOperationException ioe)
                     {                        
@@ -585,7 +581,7 @@ namespace UpdatorGUI3
 
                         try
                         {
-                            DataGridViewRow dataGridView = new DataGridViewRow();
+                            DataGridViewRow cameraRow = new DataGridViewRow();
 
                             // Create an array to represent a single row of data passed into the instance
                             DataGridViewTextBoxCell[] arr = new DataGridViewTextBoxCell[7];
@@ -604,8 +600,8 @@ namespace UpdatorGUI3
                             arr[5].Value = firmwareVersion;
                             arr[6].Value = firmwareBuildTime;
 
-                            dataGridView.Cells.AddRange(arr);
-                            dataGridName.Add(dataGridView);
+                            cameraRow.Cells.AddRange(arr);
+                            cameraRows.Add(cameraRow);
                         }
                         catch (InvalidOperationException ioe)
                         {
@@ -623,13 +619,13 @@ namespace UpdatorGUI3
                 m_cameraListDataGrid.Rows.Clear();
                 m_cameraListLabel.Text = String.Format(
                         "Camera List ({0} cameras detected)",
-                        dataGridName.Count);
+                        cameraRows.Count);
 
-                for (int k = 0; k < dataGridName.Count; k++)
+                for (int k = 0; k < cameraRows.Count; k++)
                 {
                     try
                     {
-                        m_cameraListDataGrid.Rows.Add(dataGridName[k]);
+                        m_cameraListDataGrid.Rows.Add(cameraRows[k]);
                     }
                     catch (InvalidOperationException ioe)
                     {
