@@ -508,11 +508,11 @@ namespace UpdatorGUI3
                                 cameraRow.Cells.AddRange(arr);
                                 cameraRows.Add(cameraRow);
                             }
-                            catch (InvalidOperationException ioe)
+                            catch (InvalidOperationException)
                             {
                                 continue;
                             }
-                            catch (ArgumentNullException anex)
+                            catch (ArgumentNullException)
                             {
                                 continue;
                             }
@@ -558,10 +558,10 @@ namespace UpdatorGUI3
                         cameraRow.Cells.AddRange(arr);
                         cameraRows.Add(cameraRow);
                     }
-                    catch (InvalidOperationException ioe)
+                    catch (InvalidOperationException)
                     {                        
                     }
-                    catch (ArgumentNullException anex)
+                    catch (ArgumentNullException)
                     {                        
                     }
                 }
@@ -603,10 +603,10 @@ namespace UpdatorGUI3
                             cameraRow.Cells.AddRange(arr);
                             cameraRows.Add(cameraRow);
                         }
-                        catch (InvalidOperationException ioe)
+                        catch (InvalidOperationException)
                         {
                         }
-                        catch (ArgumentNullException anex)
+                        catch (ArgumentNullException)
                         {
                         }
                     }
@@ -627,13 +627,13 @@ namespace UpdatorGUI3
                     {
                         m_cameraListDataGrid.Rows.Add(cameraRows[k]);
                     }
-                    catch (InvalidOperationException ioe)
+                    catch (InvalidOperationException)
                     {
                     }
-                    catch (ArgumentNullException anex)
+                    catch (ArgumentNullException)
                     {
                     }
-                    catch (ArgumentException aec)
+                    catch (ArgumentException)
                     {
                     }
                 }
