@@ -655,7 +655,7 @@ namespace UpdatorGUI3
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
             this.Text = "Northwind Imaging Firmware Updator 3";
             this.Load += new System.EventHandler(this.UpdatorWindowLoad);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CameraSelectionWindowClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.UpdatorWindowClosing);
             this.m_windowLayoutPanel.ResumeLayout(false);
             this.m_windowLayoutPanel.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.m_cameraListDataGrid)).EndInit();

@@ -63,7 +63,7 @@ namespace UpdatorGUI3
         private bool m_initialized;
         private List<string> m_selectedCameras;
         private bool m_populatingCameras;
-        private System.Threading.Semaphore m_mySemaphore;
+        private System.Threading.Semaphore m_updateSemaphore;
         #endregion
 
         /// <summary>
@@ -71,7 +71,7 @@ namespace UpdatorGUI3
         /// </summary>
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="FormClosingEventArgs"/> instance containing the event data.</param>
-        private void CameraSelectionWindowClosing(object sender, FormClosingEventArgs e)
+        private void UpdatorWindowClosing(object sender, FormClosingEventArgs e)
         {
             if( !m_quitButton.Enabled )
             {
@@ -92,13 +92,13 @@ namespace UpdatorGUI3
         }
 
         private delegate void DisableCamListControlsCallback();
-        private delegate void EnableCamListButtonsDelegate();
+        private delegate void EnableCamListControlsCallback();
         private delegate void EnableButtonsCallback(bool isEnabled);
         private delegate void EnableForceIPButtonCallback(bool isEnabled);
         private delegate void FinalizeUpdateCallback(int retVal);
         private delegate void LogMessageCallback(String message);
         private delegate void OnProgressChangedCallback(string action, int globalPercent, int currentPercent);
-        private delegate void OnUpdateTextBox(FirmwareUpdateDataSet dataset);
+        private delegate void UpdateTextBoxCallback(FirmwareUpdateDataSet dataset);
         private delegate void PopulateCameraCallback();
         private delegate void PutControlsInUpdatingStateCallback(bool isInUpdatingState);
         private delegate void ShowUpdateResultCallback();
@@ -158,7 +158,7 @@ namespace UpdatorGUI3
             m_loadingWindow.TopMost = false;
 
             m_finishedUpdatingMultipleCameras += new EventHandler(OnMultipleCameraUpdateFinished);
-            m_mySemaphore = new System.Threading.Semaphore(0, 1);
+            m_updateSemaphore = new System.Threading.Semaphore(0, 1);
             m_camerasToUpdate = 0;
             m_selectedCameras = new List<string>();
 
@@ -673,7 +673,7 @@ namespace UpdatorGUI3
         {
             if (InvokeRequired)
             {
-                Invoke(new EnableCamListButtonsDelegate(EnableCamListControls));
+                Invoke(new EnableCamListControlsCallback(EnableCamListControls));
                 return;
             }
 
@@ -818,7 +818,7 @@ namespace UpdatorGUI3
         {
             try
             {
-                m_mySemaphore.Release();
+                m_updateSemaphore.Release();
             }
             catch { } // not blocked on waitone...
 
@@ -962,7 +962,7 @@ namespace UpdatorGUI3
         {
             if (InvokeRequired)
             {
-                Invoke(new OnUpdateTextBox(UpdateTextBox), new object[] { dataset });
+                Invoke(new UpdateTextBoxCallback(UpdateTextBox), new object[] { dataset });
                 return;
             }
 
@@ -990,7 +990,7 @@ namespace UpdatorGUI3
         private void StartUpdateFirmware(
             object data)
         {
-            m_mySemaphore.WaitOne();
+            m_updateSemaphore.WaitOne();
             FirmwareUpdateDataSet dataset = (FirmwareUpdateDataSet)data;
 
             PutControlsInUpdatingState(true);
@@ -1004,7 +1004,7 @@ namespace UpdatorGUI3
             if (!retVal)
             {
                 PutControlsInUpdatingState(false);
-                m_mySemaphore.Release();
+                m_updateSemaphore.Release();
                 if ((--m_camerasToUpdate) == 0)
                 {
                     m_finishedUpdatingMultipleCameras(this, new EventArgs());
@@ -1018,7 +1018,7 @@ namespace UpdatorGUI3
             int returnValue = m_eventMgr.StartUpdateFirmware(argsCounter, argv, m_ladybug2HeadCheckBox.Checked);
 
             FinalizeUpdate(returnValue);
-            m_mySemaphore.Release();
+            m_updateSemaphore.Release();
             if ((--m_camerasToUpdate) == 0)
             { // if this goes to 0 all threads are done...
                 m_finishedUpdatingMultipleCameras(this, new EventArgs());
