@@ -442,9 +442,9 @@ namespace UpdatorGUI3
                 return;
             }
 
-            if (numFlycap2Cams + (ulong)discoveryCameras.Length + numCameraLinkCams == 0)
+            if (numFlycap2Cams + discoveryCameras.Length + numCameraLinkCams == 0)
             {
-                m_cameraListLabel.Text = String.Format("Camera List (No cameras detected)");
+                m_cameraListLabel.Text = "Camera List (No cameras detected)";
                 m_cameraListDataGrid.Rows.Clear();
             }
             else
