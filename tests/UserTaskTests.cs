@@ -1,5 +1,5 @@
 /*
- * One test for each job of the updator, through the window as Program starts it.
+ * One test for each task a user does with the updator, through the window as Program starts it.
  */
 namespace UpdatorGUI3.Tests
 {
@@ -11,7 +11,7 @@ namespace UpdatorGUI3.Tests
     using System.Windows.Forms;
     using Xunit;
 
-    public class JobTests
+    public class UserTaskTests
     {
         [Fact]
         public void StartListsEveryCameraOfTheSet()
