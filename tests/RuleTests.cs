@@ -29,7 +29,8 @@ namespace UpdatorGUI3.Tests
             {
                 driver.StartUpdate(WindowDriver.Firmware, 0, 1);
 
-                WindowDriver.WaitUntil(() => driver.Rows.Take(2).All(r => r.Contains(NewFirmware)) && driver.Enabled("m_quitButton"));
+                driver.WaitForUpdates();
+                Assert.All(driver.Rows.Take(2), row => Assert.Contains(NewFirmware, row));
                 string log = driver.Log;
                 Assert.True(log.IndexOf("Firmware 2.8.1.0 written.") < log.LastIndexOf("Updating "));
                 Assert.Contains("(15231001)", log);
@@ -64,6 +65,7 @@ namespace UpdatorGUI3.Tests
                 {
                 }
                 Assert.StartsWith("One or more devices failed", answer);
+                driver.WaitForUpdates();
                 Assert.Equal("Update failed.", driver.Text("m_currentOperationValue"));
                 Assert.Contains("Camera 15231001 not found.", driver.Log);
             }
@@ -77,14 +79,15 @@ namespace UpdatorGUI3.Tests
             {
                 driver.StartUpdate(WindowDriver.Firmware, 0);
 
-                WindowDriver.WaitUntil(() => driver.Rows[0].Contains(NewFirmware) && driver.Enabled("m_quitButton"));
+                driver.WaitForUpdates();
+                Assert.Contains(NewFirmware, driver.Rows[0]);
                 Assert.Contains("Failed to get serial number from camera.\nAttempting to program by node Number(0).", driver.Log);
 
                 driver.Ui(() => driver.Grid.Rows[0].Cells[0].Value = "-1");
                 driver.StartUpdate(WindowDriver.Firmware, 0);
 
-                WindowDriver.WaitUntil(() => driver.Log.Contains("Invalid node number.\nAbort update."));
-                WindowDriver.WaitUntil(() => driver.Enabled("m_quitButton"));
+                driver.WaitForUpdates(2);
+                Assert.Contains("Invalid node number.\nAbort update.", driver.Log);
                 Assert.Single(driver.Log.Split('\n'), line => line.StartsWith("Updating "));
             }
         }
@@ -103,7 +106,8 @@ namespace UpdatorGUI3.Tests
                 });
                 driver.StartUpdate(WindowDriver.Firmware, 0);
 
-                WindowDriver.WaitUntil(() => driver.Text("m_currentOperationValue") == "Update complete.");
+                driver.WaitForUpdates();
+                Assert.Equal("Update complete.", driver.Text("m_currentOperationValue"));
                 Assert.Contains("Memory channels will be cleared.\nOption: -verbose\nOption: -noreset\nUpdating the Ladybug2 head.", driver.Log);
             }
         }
@@ -118,7 +122,8 @@ namespace UpdatorGUI3.Tests
                 driver.Window.BeginInvoke((System.Action)driver.Window.Close);
 
                 Assert.Equal("Can not close window while updator is writing firmware.", driver.Answer());
-                WindowDriver.WaitUntil(() => driver.Rows[0].Contains(NewFirmware) && driver.Enabled("m_quitButton"));
+                driver.WaitForUpdates();
+                Assert.Contains(NewFirmware, driver.Rows[0]);
                 Assert.False(driver.Closed);
             }
         }

@@ -138,7 +138,8 @@ namespace UpdatorGUI3.Tests
                 Assert.Equal("Update complete.", driver.Text("m_currentOperationValue"));
                 Assert.Contains("Updating Grasshopper3 GS3-U3-23S6C (15231001)", driver.Log);
                 Assert.Contains("Step: writing", driver.Log);
-                WindowDriver.WaitUntil(() => driver.Ui(() => driver.Grid.Rows[0].Selected));
+                driver.WaitForUpdates();
+                Assert.True(driver.Ui(() => driver.Grid.Rows[0].Selected));
             }
         }
 

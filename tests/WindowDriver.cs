@@ -30,6 +30,8 @@ namespace UpdatorGUI3.Tests
 
         private readonly Thread m_uiThread;
 
+        private int m_updatesFinished;
+
         public WindowDriver(string cameras = SampleSet)
         {
             CameraSet = Path.Combine(Directory, Guid.NewGuid() + ".txt");
@@ -45,6 +47,9 @@ namespace UpdatorGUI3.Tests
             // Drives it only once the message loop runs: the DoEvents at the end of the load would
             // take the quit message of a click made earlier, and the window would never end.
             WaitUntil(() => Ui(() => Application.MessageLoop));
+            // Counts the ends of updates after the window's own handler, the update thread's last touch of the window.
+            typeof(UpdatorWindow).GetEvent("m_finishedUpdatingMultipleCameras", BindingFlags.NonPublic | BindingFlags.Instance)
+                .GetAddMethod(true).Invoke(Window, new object[] { (EventHandler)((sender, e) => Interlocked.Increment(ref m_updatesFinished)) });
         }
 
         public string CameraSet { get; }
@@ -92,6 +97,12 @@ namespace UpdatorGUI3.Tests
             Select(rows);
             Click("m_updateFirmwareButton");
             Assert.StartsWith("WARNING.", Answer(DialogResult.Yes));
+        }
+
+        /// <summary>Waits until as many updates have ended, so that the window may close without an update thread still at it.</summary>
+        public void WaitForUpdates(int count = 1)
+        {
+            WaitUntil(() => Volatile.Read(ref m_updatesFinished) == count);
         }
 
         public T Get<T>(string field)
