@@ -143,8 +143,8 @@ namespace UpdatorGUI3
             this.m_windowLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
             this.m_windowLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
             this.m_windowLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
-            this.m_windowLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
             this.m_windowLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.m_windowLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
             this.m_windowLayoutPanel.Size = new System.Drawing.Size(892, 701);
             this.m_windowLayoutPanel.TabIndex = 2;
             // 
@@ -487,7 +487,6 @@ namespace UpdatorGUI3
             // 
             // m_footLayoutPanel
             // 
-            this.m_footLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.m_footLayoutPanel.ColumnCount = 3;
             this.m_footLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
             this.m_footLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
@@ -516,7 +515,7 @@ namespace UpdatorGUI3
             // 
             // m_quitButton
             // 
-            this.m_quitButton.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Right)));
+            this.m_quitButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.m_quitButton.Location = new System.Drawing.Point(763, 3);
             this.m_quitButton.Name = "m_quitButton";
             this.m_quitButton.Size = new System.Drawing.Size(96, 21);

@@ -77,12 +77,15 @@ namespace UpdatorGUI3.Tests
 
         public bool Enabled(string control) => Ui(() => Get<Control>(control).Enabled);
 
-        /// <summary>Whether the control is a line of text high and lies inside each of its parents, so that a user sees and clicks it.</summary>
+        /// <summary>
+        /// Whether the control is a line of text high, a button inside the frame of 4 pixels a side that Mono draws its text in,
+        /// and lies inside each of its parents, so that a user reads and clicks it.
+        /// </summary>
         public bool Shown(string control) => Ui(() =>
         {
             for (Control shown = Get<Control>(control); shown != Window; shown = shown.Parent)
             {
-                if (shown.Height < shown.Font.Height || !shown.Parent.ClientRectangle.Contains(shown.Bounds))
+                if (shown.Height - (shown is ButtonBase ? 8 : 0) < shown.Font.Height || !shown.Parent.ClientRectangle.Contains(shown.Bounds))
                 {
                     return false;
                 }
