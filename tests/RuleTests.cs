@@ -31,6 +31,7 @@ namespace UpdatorGUI3.Tests
 
                 driver.WaitForUpdates();
                 Assert.All(driver.Rows.Take(2), row => Assert.Contains(NewFirmware, row));
+                Assert.True(driver.Enabled("m_quitButton"));
                 string log = driver.Log;
                 Assert.True(log.IndexOf("Firmware 2.8.1.0 written.") < log.LastIndexOf("Updating "));
                 Assert.Contains("(15231001)", log);
@@ -81,6 +82,7 @@ namespace UpdatorGUI3.Tests
 
                 driver.WaitForUpdates();
                 Assert.Contains(NewFirmware, driver.Rows[0]);
+                Assert.True(driver.Enabled("m_quitButton"));
                 Assert.Contains("Failed to get serial number from camera.\nAttempting to program by node Number(0).", driver.Log);
 
                 driver.Ui(() => driver.Grid.Rows[0].Cells[0].Value = "-1");
@@ -88,6 +90,7 @@ namespace UpdatorGUI3.Tests
 
                 driver.WaitForUpdates(2);
                 Assert.Contains("Invalid node number.\nAbort update.", driver.Log);
+                Assert.True(driver.Enabled("m_quitButton"));
                 Assert.Single(driver.Log.Split('\n'), line => line.StartsWith("Updating "));
             }
         }
@@ -124,6 +127,7 @@ namespace UpdatorGUI3.Tests
                 Assert.Equal("Can not close window while updator is writing firmware.", driver.Answer());
                 driver.WaitForUpdates();
                 Assert.Contains(NewFirmware, driver.Rows[0]);
+                Assert.True(driver.Enabled("m_quitButton"));
                 Assert.False(driver.Closed);
             }
         }
