@@ -85,7 +85,7 @@ namespace UpdatorGUI3.Tests
         {
             for (Control shown = Get<Control>(control); shown != Window; shown = shown.Parent)
             {
-                if (shown.Height - (shown is ButtonBase ? 8 : 0) < shown.Font.Height || !shown.Parent.ClientRectangle.Contains(shown.Bounds))
+                if (shown.Height - (shown is Button ? 8 : 0) < shown.Font.Height || !shown.Parent.ClientRectangle.Contains(shown.Bounds))
                 {
                     return false;
                 }
